@@ -1,0 +1,38 @@
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.Extensions.Localization;
+using System.Linq;
+using EVSANO.DataAccess.Interfaces;
+using EVSANO.Security.Entities;
+
+namespace EVSANO.Web.Razor
+{
+    [Authorize]
+    public class BaseSecurePageModel : BasePageModel
+    {
+        public BaseSecurePageModel()
+        { }
+
+        public BaseSecurePageModel(IStringLocalizer localizer) : base(localizer)
+        { }
+
+        /// <summary>
+        /// These are the standard name-identifier and role claim URIs. Only the first matching
+        /// claim is read, so a second role claim is ignored.
+        /// </summary>
+        protected string CurrentUserId => User.Claims.FirstOrDefault(x => x.Type == "http://schemas.xmlsoap.org/ws/2005/05/identity/claims/nameidentifier")?.Value;
+        protected string CurrentUserRole => User.Claims.FirstOrDefault(x => x.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role")?.Value;
+
+        /// <summary>
+        /// This is a case-sensitive substring match on the first role, and a missing role gives
+        /// false.
+        /// </summary>
+        public bool IsAdmin => CurrentUserRole?.Contains("ADMIN") == true;
+        public bool IsUser => CurrentUserRole?.Contains("USER") == true;
+
+        protected ApplicationUser GetCurrentUser(IDataStore dataStore)
+        {
+            // Skips the store lookup when there is no user id. Returns null when no user matches.
+            return string.IsNullOrWhiteSpace(CurrentUserId) ? null : dataStore.GetAll<ApplicationUser>().FirstOrDefault(x => x.Id == CurrentUserId);
+        }
+    }
+}
