@@ -1,0 +1,8 @@
+using Microsoft.AspNetCore.Identity;
+
+namespace EVSANO.Security.Entities
+{
+    public class ApplicationUser : IdentityUser
+    {
+    }
+}
