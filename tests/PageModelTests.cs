@@ -87,6 +87,11 @@ namespace EVSANO.Web.Razor.Tests
             await page.Page(1, 5, new PaginatedListResult<string> { Count = 12 });
             Assert.Null(page.Received);
             Assert.Equal("1 1 2 3 Показаны с 1 по 5 из 12 записей", page.Pages);
+
+            await page.Page(2, 10, new PaginatedListResult<string> { Count = 20 });
+            Assert.Equal(2, page.NextPageNumber);
+            await page.Page(2, 10, new PaginatedListResult<string> { Count = 25 });
+            Assert.Equal(3, page.NextPageNumber);
         }
     }
 }
