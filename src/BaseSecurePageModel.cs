@@ -1,6 +1,7 @@
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.Extensions.Localization;
 using System.Linq;
+using System.Security.Claims;
 using EVSANO.DataAccess.Interfaces;
 using EVSANO.Security.Entities;
 
@@ -19,8 +20,8 @@ namespace EVSANO.Web.Razor
         /// These are the standard name-identifier and role claim URIs. Only the first matching
         /// claim is read, so a second role claim is ignored.
         /// </summary>
-        protected string CurrentUserId => User.Claims.FirstOrDefault(x => x.Type == "http://schemas.xmlsoap.org/ws/2005/05/identity/claims/nameidentifier")?.Value;
-        protected string CurrentUserRole => User.Claims.FirstOrDefault(x => x.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role")?.Value;
+        protected string CurrentUserId => User.Claims.FirstOrDefault(x => x.Type == ClaimTypes.NameIdentifier)?.Value;
+        protected string CurrentUserRole => User.Claims.FirstOrDefault(x => x.Type == ClaimTypes.Role)?.Value;
 
         /// <summary>
         /// This is a case-sensitive substring match on the first role, and a missing role gives
