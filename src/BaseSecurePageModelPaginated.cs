@@ -48,7 +48,7 @@ namespace EVSANO.Web.Razor
                 CurrentPageNumber = start.Value;
                 // Stays on the same page from the last page on, counting pages rounded up. With
                 // Count 25 and Length 10 there are 3 pages, so page 3 has no next page.
-                NextPageNumber = start.Value >= ((PaginatedData.Count + Args.Length - 1) / Args.Length) ? start.Value : start.Value + 1;
+                NextPageNumber = start.Value >= (PaginatedData.Count + Args.Length - 1) / Args.Length ? start.Value : start.Value + 1;
             }
 
             // Rounds up. With 25 entries at 10 per page this gives 3 pages, and zero entries give
